@@ -22,8 +22,9 @@ namespace Tests
         {
             CCreateObject.Objects.Clear();
             IDrawMethod method = new DrawMethod_UT_Y_NCQJ_R_N.DrawMethod_UT_Y_NCQJ_R_N();
-            Assert.Equal(new[] { "UT_Y_NCQJ_R_N" }, method.DrawMethod().names);
-            call = method.DrawMethod().call;
+            var drawMethod = method.DrawMethod();
+            Assert.Equal(new[] { "UT_Y_NCQJ_R_N" }, drawMethod.names);
+            call = drawMethod.call;
         }
 
         [Fact]
