@@ -27,7 +27,7 @@ namespace DrawMethod_UT_Y_NCQJ_R_N
                     double TMH1 = d["TMH1"];
                     double W = d["W"];
                     // Both angles arrive in degrees and are converted to radians for Math.Cos and
-                    // Math.Tan, whereas the bearing on line 50 is passed on unconverted.
+                    // Math.Tan, whereas the bearing 北偏角 below is passed on unconverted.
                     double a = d["a"] * Math.PI / 180;
                     double P = d["P"] * Math.PI / 180;
                     double BP = d["BP"];
